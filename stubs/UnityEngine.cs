@@ -146,7 +146,10 @@ namespace UnityEngine
         internal static List<Component> pending = new List<Component>();
         internal static List<Timer> timers = new List<Timer>();
         static int frames;
-        static float time;
+        static float time
+        {
+            get { return frames * 0.02f; }
+        }
         // No scene files exist, so the level that loads holds only the kept objects.
         public static void LoadLevel(string name)
         {
@@ -161,7 +164,7 @@ namespace UnityEngine
         {
             for (int end = frames + (int)Math.Round(seconds / 0.02f); frames < end;)
             {
-                time = ++frames * 0.02f;
+                frames++;
                 var starting = pending.Where(component => component.gameObject.activeSelf && scene.Contains(component.gameObject)).ToList();
                 pending.RemoveAll(starting.Contains);
                 starting.ForEach(component => Send(component, "Awake"));
@@ -191,7 +194,6 @@ namespace UnityEngine
             pending.Clear();
             timers.Clear();
             frames = 0;
-            time = 0;
             targetFrameRate = 0;
             loadedLevelName = null;
             PlayerPrefs.values = null;
