@@ -106,8 +106,9 @@ namespace UnityEngine
     {
         public void Invoke(string methodName, float time)
         {
-            Application.Schedule(this, time, 0, () => Application.Send(this, methodName));
+            InvokeRepeating(methodName, time, 0);
         }
+        // A repeatRate of 0 calls the method once.
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             Application.Schedule(this, time, repeatRate, () => Application.Send(this, methodName));
