@@ -20,34 +20,25 @@ public class HandLookAtScript : UnityEngine.MonoBehaviour
     {
         if (ballGenerated)
             this.transform.LookAt(target.transform, UnityEngine.Vector3.forward);
-        int resetX = 0;
         UnityEngine.Quaternion rotationX = this.transform.rotation;
-        int resetY;
-        UnityEngine.Quaternion rotationY;
-        float assignedX;
         // Raw quaternion components are zeroed without renormalizing, so the result is not a unit
         // quaternion.
-        rotationX.x = assignedX = resetX;
-        UnityEngine.Quaternion appliedX;
-        this.transform.rotation = appliedX = rotationX;
-        resetY = 0;
-        rotationY = this.transform.rotation;
-        float assignedY;
-        rotationY.y = assignedY = resetY;
-        UnityEngine.Quaternion appliedY;
-        this.transform.rotation = appliedY = rotationY;
+        rotationX.x = 0;
+        this.transform.rotation = rotationX;
+        UnityEngine.Quaternion rotationY = this.transform.rotation;
+        rotationY.y = 0;
+        this.transform.rotation = rotationY;
     }
-    public virtual void BallGenerated(bool @bool)
+    public virtual void BallGenerated(bool generated)
     {
-        bool generatedValue = true;
-        if (@bool == generatedValue)
+        if (generated)
         {
             ballGenerated = true;
             // The target is the first object tagged "Shot". If there is none, target is null and
             // the Update LookAt would fail.
             target = UnityEngine.GameObject.FindGameObjectWithTag("Shot");
         }
-        if (!@bool)
+        if (!generated)
             ballGenerated = false;
     }
 }
