@@ -74,12 +74,11 @@ public class FlurryPersistantObject : UnityEngine.MonoBehaviour
     }
     public virtual void OnApplicationPause(bool pause)
     {
-        bool pausedValue = true;
         UnityEngine.Debug.Log(
         RuntimeServices.op_Addition("###############OnApplicationPause() called in FlurryAndroidPersistentObject.js. Game paused = ", pause.ToString()));
         // On resume, a session is restarted only for google and amazon. Other stores end their
         // session on pause and never start it again.
-        if (pause == pausedValue)
+        if (pause)
             FlurryAndroid.onEndSession();
         else
         {
