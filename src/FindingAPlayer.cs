@@ -36,7 +36,7 @@ public class FindingAPlayer : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         mainGameMultiplayerScript.player2ScoreText.text = "player\n0";
-        textMesh.text = "Finding A Match\n(Live longer than other\n player to win  the coins)".ToString();
+        textMesh.text = "Finding A Match\n(Live longer than other\n player to win  the coins)";
         this.StartCoroutine(this.MatchFound());
     }
     public virtual IEnumerator MatchFound()
@@ -52,10 +52,10 @@ public class FindingAPlayer : UnityEngine.MonoBehaviour
         // The label is read back from PlayerPrefs rather than from playerNo. Both hold the same
         // value at this point.
         mainGameMultiplayerScript.player2ScoreText.text =
-        RuntimeServices.op_Addition(RuntimeServices.op_Addition("player", (object)UnityEngine.PlayerPrefs.GetInt("Player2No")),
+        RuntimeServices.op_Addition(RuntimeServices.op_Addition("player", UnityEngine.PlayerPrefs.GetInt("Player2No")),
                                     "\n0");
         findAPlayer.renderer.enabled = false;
         timerGO.SetActive(true);
-        textMesh.text = string.Empty.ToString();
+        textMesh.text = string.Empty;
     }
 }

@@ -73,7 +73,7 @@ public class GlobalSettingsAndVariables : UnityEngine.MonoBehaviour
         // The enum name becomes the store string. The comparisons in FlurryPersistantObject, such
         // as "google", "amazon" and "noAds", depend on the AppStores member names matching
         // exactly.
-        UnityEngine.PlayerPrefs.SetString("appstore", ((Enum)appstore).ToString());
+        UnityEngine.PlayerPrefs.SetString("appstore", appstore.ToString());
         UnityEngine.Debug.Log(UnityEngine.PlayerPrefs.GetString("appstore"));
         UnityEngine.PlayerPrefs.SetString("googlePlay_admobID", googlePlay_admobID);
         UnityEngine.PlayerPrefs.SetString("ios_admobID", ios_admobID);
